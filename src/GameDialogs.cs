@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections;
 
 public class GameDialogs : MonoBehaviour {
 
@@ -213,6 +214,12 @@ public class GameDialogs : MonoBehaviour {
             right.GetComponent<Image>().enabled = a;
             handbreak.GetComponent<Image>().enabled = a;
         }
+    }
+    IEnumerator Delay()
+    {
+        // Gives the exit three seconds, as enemyDetector's delay waits, before quitting.
+        yield return new WaitForSeconds(3);
+        Application.Quit();
     }
     public void Btn_Main()
     {

@@ -264,7 +264,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck1 = true;
 				Enemies [0].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [0].GetComponent<charterscript2> ().enabled = false;
+				Enemies [0].GetComponent<EnemyMovement> ().enabled = false;
 				// Closer than 1.5 units the enemy stops walking and the player is turned toward
 				// it; Check1 limits the hard LookAt snap to the first frame inside that range.
 				if (distanceMeter.distance1 < 1.5f) {
@@ -295,7 +295,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck1 = false;
 				print ("out of the range.....!");
 				Enemies [0].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [0].GetComponent<charterscript2> ().enabled = true;
+				Enemies [0].GetComponent<EnemyMovement> ().enabled = true;
 				// Slot 0 goes back to the run animation, while every other slot goes back to walk.
 				Enemies [0].GetComponent<Animation> ().CrossFade ("run");
 				
@@ -308,7 +308,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck2 = true;
 				Enemies [1].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [1].GetComponent<charterscript2> ().enabled = false;
+				Enemies [1].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance2 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[1].transform;
@@ -332,7 +332,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck2 = false;
 				print ("out of the range.....!");
 				Enemies [1].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [1].GetComponent<charterscript2> ().enabled = true;
+				Enemies [1].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [1].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -346,7 +346,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck3 = true;
 				Enemies [2].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [2].GetComponent<charterscript2> ().enabled = false;
+				Enemies [2].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance3 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[2].transform;
@@ -370,7 +370,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck3 = false;
 				print ("out of the range.....!");
 				Enemies [2].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [2].GetComponent<charterscript2> ().enabled = true;
+				Enemies [2].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [2].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -383,7 +383,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck4 = true;
 				Enemies [3].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [3].GetComponent<charterscript2> ().enabled = false;
+				Enemies [3].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance4 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[3].transform;
@@ -407,7 +407,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck4 = false;
 				print ("out of the range.....!");
 				Enemies [3].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [3].GetComponent<charterscript2> ().enabled = true;
+				Enemies [3].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [3].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -422,7 +422,7 @@ public class enemyDetector : MonoBehaviour {
 					
 					disCheck5 = true;
 					Enemies [4].GetComponent<LookAtTarget> ().enabled = true;
-					Enemies [4].GetComponent<charterscript2> ().enabled = false;
+					Enemies [4].GetComponent<EnemyMovement> ().enabled = false;
 					if (distanceMeter.distance5 < 1.5f) {
 						
 						transform.GetComponent<LookAtTarget2> ().target = Enemies[4].transform;
@@ -446,7 +446,7 @@ public class enemyDetector : MonoBehaviour {
 					disCheck5 = false;
 					print ("out of the range.....!");
 					Enemies [4].GetComponent<LookAtTarget> ().enabled = false;
-					Enemies [4].GetComponent<charterscript2> ().enabled = true;
+					Enemies [4].GetComponent<EnemyMovement> ().enabled = true;
 					Enemies [4].GetComponent<Animation> ().CrossFade ("walk");
 					
 					
@@ -457,7 +457,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck6 = true;
 				Enemies [5].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [5].GetComponent<charterscript2> ().enabled = false;
+				Enemies [5].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance6 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[5].transform;
@@ -481,7 +481,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck6 = false;
 				print ("out of the range.....!");
 				Enemies [5].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [5].GetComponent<charterscript2> ().enabled = true;
+				Enemies [5].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [5].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -495,7 +495,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck7 = true;
 				Enemies [6].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [6].GetComponent<charterscript2> ().enabled = false;
+				Enemies [6].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance7 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[6].transform;
@@ -519,7 +519,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck7 = false;
 				print ("out of the range.....!");
 				Enemies [6].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [6].GetComponent<charterscript2> ().enabled = true;
+				Enemies [6].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [6].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -534,7 +534,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck8 = true;
 				Enemies [7].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [7].GetComponent<charterscript2> ().enabled = false;
+				Enemies [7].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance8 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[7].transform;
@@ -558,7 +558,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck8 = false;
 				print ("out of the range.....!");
 				Enemies [7].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [7].GetComponent<charterscript2> ().enabled = true;
+				Enemies [7].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [7].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -572,7 +572,7 @@ public class enemyDetector : MonoBehaviour {
 					
 					disCheck9 = true;
 					Enemies [8].GetComponent<LookAtTarget> ().enabled = true;
-					Enemies [8].GetComponent<charterscript2> ().enabled = false;
+					Enemies [8].GetComponent<EnemyMovement> ().enabled = false;
 					if (distanceMeter.distance9 < 1.5f) {
 						
 						transform.GetComponent<LookAtTarget2> ().target = Enemies[8].transform;
@@ -596,7 +596,7 @@ public class enemyDetector : MonoBehaviour {
 					disCheck9 = false;
 					print ("out of the range.....!");
 					Enemies [8].GetComponent<LookAtTarget> ().enabled = false;
-					Enemies [8].GetComponent<charterscript2> ().enabled = true;
+					Enemies [8].GetComponent<EnemyMovement> ().enabled = true;
 					Enemies [8].GetComponent<Animation> ().CrossFade ("walk");
 					
 					
@@ -610,7 +610,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck10 = true;
 				Enemies [9].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [9].GetComponent<charterscript2> ().enabled = false;
+				Enemies [9].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance10 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[9].transform;
@@ -634,7 +634,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck10 = false;
 				print ("out of the range.....!");
 				Enemies [9].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [9].GetComponent<charterscript2> ().enabled = true;
+				Enemies [9].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [9].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -648,7 +648,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck11 = true;
 				Enemies [10].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [10].GetComponent<charterscript2> ().enabled = false;
+				Enemies [10].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance11 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[10].transform;
@@ -672,7 +672,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck11 = false;
 				print ("out of the range.....!");
 				Enemies [10].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [10].GetComponent<charterscript2> ().enabled = true;
+				Enemies [10].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [10].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -687,7 +687,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck12 = true;
 				Enemies [11].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [11].GetComponent<charterscript2> ().enabled = false;
+				Enemies [11].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance12 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[11].transform;
@@ -711,7 +711,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck12 = false;
 				print ("out of the range.....!");
 				Enemies [11].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [11].GetComponent<charterscript2> ().enabled = true;
+				Enemies [11].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [11].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -725,7 +725,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck13 = true;
 				Enemies [12].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [12].GetComponent<charterscript2> ().enabled = false;
+				Enemies [12].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance13 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[12].transform;
@@ -749,7 +749,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck13 = false;
 				print ("out of the range.....!");
 				Enemies [12].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [12].GetComponent<charterscript2> ().enabled = true;
+				Enemies [12].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [12].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -764,7 +764,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck14 = true;
 				Enemies [13].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [13].GetComponent<charterscript2> ().enabled = false;
+				Enemies [13].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance14 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[13].transform;
@@ -788,7 +788,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck14 = false;
 				print ("out of the range.....!");
 				Enemies [13].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [13].GetComponent<charterscript2> ().enabled = true;
+				Enemies [13].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [13].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -803,7 +803,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck15 = true;
 				Enemies [14].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [14].GetComponent<charterscript2> ().enabled = false;
+				Enemies [14].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance15 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[14].transform;
@@ -827,7 +827,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck15 = false;
 				print ("out of the range.....!");
 				Enemies [14].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [14].GetComponent<charterscript2> ().enabled = true;
+				Enemies [14].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [14].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -842,7 +842,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck16 = true;
 				Enemies [15].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [15].GetComponent<charterscript2> ().enabled = false;
+				Enemies [15].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance16 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[15].transform;
@@ -866,7 +866,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck16 = false;
 				print ("out of the range.....!");
 				Enemies [15].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [15].GetComponent<charterscript2> ().enabled = true;
+				Enemies [15].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [15].GetComponent<Animation> ().CrossFade ("walk");
 				
 				}
@@ -878,7 +878,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck17 = true;
 				Enemies [16].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [16].GetComponent<charterscript2> ().enabled = false;
+				Enemies [16].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance17 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[16].transform;
@@ -902,7 +902,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck17 = false;
 				print ("out of the range.....!");
 				Enemies [16].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [16].GetComponent<charterscript2> ().enabled = true;
+				Enemies [16].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [16].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -916,7 +916,7 @@ public class enemyDetector : MonoBehaviour {
 					
 					disCheck18 = true;
 					Enemies [17].GetComponent<LookAtTarget> ().enabled = true;
-					Enemies [17].GetComponent<charterscript2> ().enabled = false;
+					Enemies [17].GetComponent<EnemyMovement> ().enabled = false;
 					if (distanceMeter.distance18 < 1.5f) {
 						
 						transform.GetComponent<LookAtTarget2> ().target = Enemies[17].transform;
@@ -940,7 +940,7 @@ public class enemyDetector : MonoBehaviour {
 					disCheck18 = false;
 					print ("out of the range.....!");
 					Enemies [17].GetComponent<LookAtTarget> ().enabled = false;
-					Enemies [17].GetComponent<charterscript2> ().enabled = true;
+					Enemies [17].GetComponent<EnemyMovement> ().enabled = true;
 					Enemies [17].GetComponent<Animation> ().CrossFade ("walk");
 					
 					
@@ -954,7 +954,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck19 = true;
 				Enemies [18].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [18].GetComponent<charterscript2> ().enabled = false;
+				Enemies [18].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance19 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[18].transform;
@@ -978,7 +978,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck19 = false;
 				print ("out of the range.....!");
 				Enemies [18].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [18].GetComponent<charterscript2> ().enabled = true;
+				Enemies [18].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [18].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -992,7 +992,7 @@ public class enemyDetector : MonoBehaviour {
 				
 				disCheck20 = true;
 				Enemies [19].GetComponent<LookAtTarget> ().enabled = true;
-				Enemies [19].GetComponent<charterscript2> ().enabled = false;
+				Enemies [19].GetComponent<EnemyMovement> ().enabled = false;
 				if (distanceMeter.distance20 < 1.5f) {
 					
 					transform.GetComponent<LookAtTarget2> ().target = Enemies[19].transform;
@@ -1016,7 +1016,7 @@ public class enemyDetector : MonoBehaviour {
 				disCheck20 = false;
 				print ("out of the range.....!");
 				Enemies [19].GetComponent<LookAtTarget> ().enabled = false;
-				Enemies [19].GetComponent<charterscript2> ().enabled = true;
+				Enemies [19].GetComponent<EnemyMovement> ().enabled = true;
 				Enemies [19].GetComponent<Animation> ().CrossFade ("walk");
 				
 				
@@ -1215,6 +1215,16 @@ public class enemyDetector : MonoBehaviour {
 		// Destroying the object makes its Enemies slot test false, so Update skips it from then
 		// on.
 		Destroy (Enemies [DetectEnemyNum.enemyTag - 1].gameObject);
+		// The level is complete when no other slot still holds an enemy.
+		bool lastEnemy = true;
+		for (int i = 0; i < Enemies.Length; i++) {
+			if (i != DetectEnemyNum.enemyTag - 1 && Enemies [i]) {
+				lastEnemy = false;
+			}
+		}
+		if (lastEnemy) {
+			StartCoroutine ("levelComplete");
+		}
 		bar2.playerHealth = false;
 		// Targeting falls back to tag 1; if slot 0 has been destroyed, the guarded block in Update
 		// does nothing.
@@ -1223,6 +1233,8 @@ public class enemyDetector : MonoBehaviour {
 		
 		// 5 is past the 1.5 reach, so the next frame cancels combat until a new distance is read.
 		distance = 5f;
+		// The third hit stopped enemyReact before it gave the punch back.
+		canPunch = true;
 	}
 
 	IEnumerator delay () {

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerDetector : MonoBehaviour {
+
+	public static float distance;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlayerHealthScript : MonoBehaviour {
+
+	// GamePlayButtons ignores clicks once either is set.
+	public static bool isGamecomplete, isGameOver;
+}

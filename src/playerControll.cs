@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class playerControll : MonoBehaviour {
+
+	public static bool gunCanSelectable;
+}
