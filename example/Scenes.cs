@@ -32,7 +32,6 @@ public static class Scenes {
 		if (w.Length < 2) {
 			return;
 		}
-		GameObject g = Find (w [1]);
 		switch (w [0]) {
 		case "wait":
 			Engine.Run (float.Parse (w [1], CultureInfo.InvariantCulture));
@@ -41,6 +40,7 @@ public static class Scenes {
 			Engine.Press (w [1]);
 			break;
 		case "click":
+			GameObject g = Find (w [1]);
 			if (g == null || !g.activeInHierarchy) {
 				Console.WriteLine ("no active object " + w [1]);
 				return;
@@ -57,7 +57,7 @@ public static class Scenes {
 			method.Invoke (script, w.Length > 2 ? new[] { Convert.ChangeType (w [2], method.GetParameters () [0].ParameterType, CultureInfo.InvariantCulture) } : null);
 			break;
 		case "show":
-			Show (g);
+			Show (Find (w [1]));
 			return;
 		case "prefs":
 			if (w.Length > 2) {
