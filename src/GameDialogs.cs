@@ -51,8 +51,6 @@ public class GameDialogs : MonoBehaviour {
         {
             if (hit.collider.gameObject.name == "Button_refill")
             {
-                // Dia_refill sets bar.gamepaused to true, so it has to be cleared before the
-                // dialog closes.
                 bar.gamepaused = false;
                 Dia_refill(false);
                 Time.timeScale = 1;
@@ -65,8 +63,8 @@ public class GameDialogs : MonoBehaviour {
             }
             if (hit.collider.gameObject.name == "Button_resume")
             {
-                // Dia_Paused sets bar.gamepaused to true and Time.timeScale to 0 even when
-                // closing, so the time scale is restored after it.
+                // Dia_Paused sets Time.timeScale to 0 even when closing, so the time scale is
+                // restored after it.
                 transform.GetComponent<TimeController>().enabled = true;
                 Dia_Paused(false);
                 if (GameObject.FindWithTag("chunks"))
@@ -155,9 +153,9 @@ public class GameDialogs : MonoBehaviour {
 
     public void Dia_Paused(bool a)
     {
-        // Both the open and close paths set the pause flag and freeze time; callers that close the
-        // dialog must restore Time.timeScale.
-        bar.gamepaused = true;
+        // Both the open and close paths freeze time; callers that close the dialog must restore
+        // Time.timeScale.
+        bar.gamepaused = a;
         Time.timeScale = 0;
         paused.SetActive(a);
         allBG.SetActive(a);
@@ -167,7 +165,7 @@ public class GameDialogs : MonoBehaviour {
     }
     public void Dia_refill(bool a)
     {
-        bar.gamepaused = true;
+        bar.gamepaused = a;
         Time.timeScale = 0;
         refill.SetActive(a);
         allBG.SetActive(a);

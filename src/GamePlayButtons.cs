@@ -32,8 +32,6 @@ public class GamePlayButtons : MonoBehaviour {
             GetComponent<AudioSource>().PlayOneShot(buttonClick);
             if (hit.collider.gameObject == pauseButton)
             {
-                // This branch closes the dialog and the next one checks activeSelf again, which is
-                // now false, so the dialog reopens at once. The two branches are not exclusive.
                 if (dia_pause.activeInHierarchy)
                 {
                     dia_pause.SetActive(false);
@@ -41,12 +39,13 @@ public class GamePlayButtons : MonoBehaviour {
                     button_res.SetActive(false);
                     button_rest.SetActive(false);
                     Time.timeScale = 1;
+                    AudioListener.volume = 1;
                     isGamePaused = false;
 
                     print("paused not started");
 
                 }
-                if (!dia_pause.activeSelf)
+                else if (!dia_pause.activeSelf)
                 {
                     dia_pause.SetActive(true);
                     button_main.SetActive(true);
@@ -54,8 +53,8 @@ public class GamePlayButtons : MonoBehaviour {
                     button_rest.SetActive(true);
                     Time.timeScale = 0;
                     isGamePaused = true;
-                    // Pausing mutes all audio; resume, restart and main menu set the volume back
-                    // to 1, since it is not tied to the scene.
+                    // Pausing mutes all audio; pause again, resume, restart and main menu set the
+                    // volume back to 1, since it is not tied to the scene.
                     AudioListener.volume = 0;
 
                     print("paused started");

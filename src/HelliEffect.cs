@@ -28,10 +28,12 @@ public class HelliEffect : MonoBehaviour {
                     Debug.Log("Transform is here");
                     continue;
                 }
-                // GetComponent returns the first MonoBehaviour on the object, not c itself, so
-                // every pass disables that same script. If this script comes first, it disables
-                // itself.
-                MonoBehaviour temp = (MonoBehaviour)c.GetComponent<MonoBehaviour>();
+                // Turns off each script; other components, such as a Rigidbody, are skipped.
+                MonoBehaviour temp = c as MonoBehaviour;
+                if (temp == null)
+                {
+                    continue;
+                }
                 temp.enabled = false;
                 Debug.Log(temp.GetComponent<MonoBehaviour>().name);
              }

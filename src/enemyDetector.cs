@@ -1027,12 +1027,14 @@ public class enemyDetector : MonoBehaviour {
 		
 		
 		// Any distance of 1.5 or more to the current target cancels the fight: pending hits are
-		// dropped, every coroutine on this object stops, and the hit count restarts at zero.
+		// dropped, every coroutine on this object stops, the hit count restarts at zero, and the
+		// player may punch again.
 		if (distance >= 1.5f) {	
 			bar2.playerHealth = false;
 			enemyCanAct = false;
 			enemyLifeCount = 0;
 			StopAllCoroutines ();
+			canPunch = true;
 			DetectEnemyNum.anicontroller = true;
 		}
 
@@ -1055,7 +1057,7 @@ public class enemyDetector : MonoBehaviour {
 			// missing, the count jumps to 2 so the next stage is tried in the same frame.
 			if (enemyLifeCount == 1) {
 				
-				if (Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild (0).transform.GetChild (0).gameObject) {
+				if (Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild (0).childCount > 0) {
 					
 					// Runs every frame while the count stays at 1; it needs a MeshRenderer on that
 					// child.
@@ -1073,7 +1075,7 @@ public class enemyDetector : MonoBehaviour {
 			// jumps to 3 so the death branch below runs in this same frame.
 			if (enemyLifeCount == 2) {
 				
-				if (Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild (0).transform.GetChild (1).gameObject) {
+				if (Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild (0).childCount > 1) {
 					
 					Enemies [DetectEnemyNum.enemyTag - 1].transform.GetChild (0).transform.GetChild (1).GetComponent<MeshRenderer> ().material = newMaterial;
 					
@@ -1137,8 +1139,7 @@ public class enemyDetector : MonoBehaviour {
 		
 		yield return new WaitForSeconds (1f);
 		
-		// canPunch comes back only here, so if this coroutine is stopped early the player cannot
-		// land another hit until an enemy dies or the level restarts.
+		// canPunch comes back here, or when the fight is cancelled or the enemy dies.
 		enemyCanAct = false;
 		canPunch = true;
 		
@@ -1257,7 +1258,7 @@ public class enemyDetector : MonoBehaviour {
 	}
 	/// <summary>
 	/// Always plays the punch animation; damage only happens within 1.5 units and while canPunch is
-	/// set, which stays false until enemyReact ends.
+	/// set, which stays false until enemyReact ends or the fight is cancelled.
 	/// </summary>
 	public void btn_Punch () {
 		

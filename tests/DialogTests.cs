@@ -60,6 +60,7 @@ public class DialogTests {
 		AssertShown (false, "paused");
 		AssertShown (true, "player");
 		Assert.Equal (1, Time.timeScale);
+		Assert.False (bar.gamepaused);
 		Assert.True (Find ("Main Camera").GetComponent<TimeController> ().enabled);
 
 		Do ("call Dia_Paused true");
@@ -77,6 +78,7 @@ public class DialogTests {
 		Do ("click Button_refill");
 		AssertShown (false, "refill");
 		Assert.Equal (1, Time.timeScale);
+		Assert.False (bar.gamepaused);
 		Assert.True (GameDialogs.refillChecker);
 	}
 
@@ -154,6 +156,11 @@ public class DialogTests {
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (0, AudioListener.volume);
 		Do ("click menu_resume");
+		AssertShown (false, "menu", "menu_resume");
+		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (1, AudioListener.volume);
+		Do ("click pause");
+		Do ("click pause");
 		AssertShown (false, "menu", "menu_resume");
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (1, AudioListener.volume);

@@ -79,12 +79,13 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void ReturnTurnsOffTheHelicoptersFirstScript () {
+	public void ReturnTurnsOffTheHelicoptersOtherScripts () {
 		Open (3);
 		GameObject heli = Find ("helicopter");
 		Do ("key return");
 		Assert.False (heli.GetComponent<HelliTarget> ().enabled);
-		Assert.True (heli.GetComponent<HelliFollow> ().enabled);
+		Assert.False (heli.GetComponent<HelliFollow> ().enabled);
+		Assert.True (heli.GetComponent<HelliEffect> ().enabled);
 		Vector3 stopped = heli.transform.position;
 		Do ("wait 0.5");
 		Assert.Equal (stopped, heli.transform.position);
@@ -164,6 +165,10 @@ public class LevelTests {
 		Do ("wait 0.3");
 		Assert.Equal ("react", player.playing);
 
+		// A hit cut short by stepping out of reach leaves the next one free to land.
+		Do ("call btn_Punch");
+		enemy.transform.position = stopped + new Vector3 (0, 0, 2);
+		Do ("wait 1");
 		int killed = TimeController.enemyCounter;
 		Do ("call btn_Kick");
 		Do ("wait 0.5");
@@ -199,10 +204,12 @@ public class LevelTests {
 		Do ("wait 1.5");
 		Assert.False (Find ("success").activeSelf);
 
-		for (int i = 0; i < 3; i++) {
-			Do ("call btn_Punch");
-			Do ("wait 3");
-		}
+		// With no meshes left to repaint, one hit kills.
+		Transform body = Find ("enemy2").transform.GetChild (0);
+		body.GetChild (1).parent = null;
+		body.GetChild (0).parent = null;
+		Do ("call btn_Punch");
+		Do ("wait 3");
 		Assert.False (Find ("enemy2"));
 		Do ("wait 0.5");
 		Assert.False (Find ("success").activeSelf);
