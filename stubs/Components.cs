@@ -42,7 +42,7 @@ namespace UnityEngine {
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo) {
 			hitInfo = new RaycastHit ();
 			float nearest = float.MaxValue;
-			foreach (Collider c in Engine.objects.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<Collider> ()).Where (c => c.enabled)) {
+			foreach (Collider c in Engine.ActiveComponents<Collider> ().Where (c => c.enabled)) {
 				float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 				float[] lo = { c.Min.x, c.Min.y, c.Min.z }, hi = { c.Max.x, c.Max.y, c.Max.z };
 				float near = 0, far = float.MaxValue;

@@ -72,7 +72,7 @@ namespace UnityEngine {
 		}
 
 		public static T FindObjectOfType<T> () where T : Object {
-			return Engine.objects.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<T> ()).FirstOrDefault ();
+			return Engine.ActiveComponents<T> ().FirstOrDefault ();
 		}
 	}
 
