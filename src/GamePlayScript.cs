@@ -3,7 +3,7 @@ using UnityEngine;
 public class GamePlayScript : MonoBehaviour {
 
     private GameObject timer;    
-    private Timer t;
+    private Timer templateTimer;
 
     
 	void Start () {
@@ -11,11 +11,11 @@ public class GamePlayScript : MonoBehaviour {
        // This object serves as a template; it is deactivated so that only the clone made in
        // gametime is active.
        timer= new GameObject("timerForgame");
-       t = timer.AddComponent<Timer>() as Timer;
+       templateTimer = timer.AddComponent<Timer>();
        timer.SetActive(false);
        // The returned clone is discarded; Start is then called on the inactive template's Timer.
        gametime(12);
-       t.Start();
+       templateTimer.Start();
         
 	}
 	
@@ -24,14 +24,14 @@ public class GamePlayScript : MonoBehaviour {
 	  
 	}
 
-    Timer gametime(int t)
+    Timer gametime(int seconds)
     {
         // Clones the inactive template and then activates the copy with a 12-second duration.
-        GameObject g = GameObject.Instantiate(timer, Vector3.zero, Quaternion.identity) as GameObject;
-        g.SetActive(true);
-        Timer gg = g.GetComponent<Timer>();
-        gg.SetTimeDuration(t);//second time to count
-        return gg;
+        GameObject copy = GameObject.Instantiate(timer, Vector3.zero, Quaternion.identity) as GameObject;
+        copy.SetActive(true);
+        Timer copyTimer = copy.GetComponent<Timer>();
+        copyTimer.SetTimeDuration(seconds);//second time to count
+        return copyTimer;
 
 
     }
