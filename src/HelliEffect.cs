@@ -8,8 +8,7 @@ public class HelliEffect : MonoBehaviour {
 	void Start () {
         // Collects every sibling component except this one.
         components = new List<Component>();
-        Component[] temp = GetComponents<Component>();
-        foreach (Component c in temp) {
+        foreach (Component c in GetComponents<Component>()) {
             if (c != this) {
                 components.Add(c);
             }
@@ -29,13 +28,13 @@ public class HelliEffect : MonoBehaviour {
                     continue;
                 }
                 // Turns off each script; other components, such as a Rigidbody, are skipped.
-                MonoBehaviour temp = c as MonoBehaviour;
-                if (temp == null)
+                MonoBehaviour script = c as MonoBehaviour;
+                if (script == null)
                 {
                     continue;
                 }
-                temp.enabled = false;
-                Debug.Log(temp.GetComponent<MonoBehaviour>().name);
+                script.enabled = false;
+                Debug.Log(script.name);
              }
         }
 	}
