@@ -138,8 +138,7 @@ public class GameDialogs : MonoBehaviour {
         {
             PlayerPrefs.SetInt("LevelOpen", Application.loadedLevel - 1);
         }
-        int x = PlayerPrefs.GetInt("LevelOpen");
-        print("LevelOpen..... = " + x);
+        print("LevelOpen..... = " + PlayerPrefs.GetInt("LevelOpen"));
     }
 
     public void Dia_Failed()
@@ -257,7 +256,7 @@ public class GameDialogs : MonoBehaviour {
         car.GetComponent<Rigidbody>().isKinematic = true;
         car.GetComponent<RadarSystem>().enabled = false;
         // Copies the position only; the player keeps its own rotation.
-        player.transform.position = new Vector3(characterPos.transform.position.x, characterPos.transform.position.y, characterPos.transform.position.z);
+        player.transform.position = characterPos.transform.position;
         carCam.SetActive(false);
         gameUI.transform.GetChild(0).gameObject.SetActive(false);
         gas.GetComponent<Image>().enabled = false;
