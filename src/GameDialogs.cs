@@ -150,25 +150,25 @@ public class GameDialogs : MonoBehaviour {
         ShowAdd();
     }
 
-    public void Dia_Paused(bool a)
+    public void Dia_Paused(bool show)
     {
         // Both the open and close paths freeze time; callers that close the dialog must restore
         // Time.timeScale.
-        bar.gamepaused = a;
+        bar.gamepaused = show;
         Time.timeScale = 0;
-        paused.SetActive(a);
-        allBG.SetActive(a);
+        paused.SetActive(show);
+        allBG.SetActive(show);
         // Controls are passed the inverse of the dialog state, so opening the dialog hides them
         // and closing shows them again.
-        DisableVehControls(!a);
+        DisableVehControls(!show);
     }
-    public void Dia_refill(bool a)
+    public void Dia_refill(bool show)
     {
-        bar.gamepaused = a;
+        bar.gamepaused = show;
         Time.timeScale = 0;
-        refill.SetActive(a);
-        allBG.SetActive(a);
-        DisableVehControls(!a);
+        refill.SetActive(show);
+        allBG.SetActive(show);
+        DisableVehControls(!show);
     }
 
     public void Dia_GameOver()
@@ -188,7 +188,7 @@ public class GameDialogs : MonoBehaviour {
         ShowAdd();
     }
 
-    public void DisableVehControls(bool a) 
+    public void DisableVehControls(bool show) 
     {
         // isCar chooses which control set is toggled: the on-foot joystick and punch, or the car
         // buttons and radar.
@@ -196,20 +196,20 @@ public class GameDialogs : MonoBehaviour {
         {
             if (player)
             {
-                player.SetActive(a); //for character
+                player.SetActive(show); //for character
             }
-            joyStick.SetActive(a);
-            BtnPunch.SetActive(a);
+            joyStick.SetActive(show);
+            BtnPunch.SetActive(show);
         }
         else 
         {
-            BtnCharacter.SetActive(a);
-            car.GetComponent<RadarSystem>().enabled = a;
-            gas.GetComponent<Image>().enabled = a;
-            back.GetComponent<Image>().enabled = a;
-            left.GetComponent<Image>().enabled = a;
-            right.GetComponent<Image>().enabled = a;
-            handbreak.GetComponent<Image>().enabled = a;
+            BtnCharacter.SetActive(show);
+            car.GetComponent<RadarSystem>().enabled = show;
+            gas.GetComponent<Image>().enabled = show;
+            back.GetComponent<Image>().enabled = show;
+            left.GetComponent<Image>().enabled = show;
+            right.GetComponent<Image>().enabled = show;
+            handbreak.GetComponent<Image>().enabled = show;
         }
     }
     IEnumerator Delay()
