@@ -10,7 +10,7 @@ public class GunSelection : MonoBehaviour {
     private bool IscurrentGunLocked;
     private int Totalscore;
     private int[] gunPoints;
-    private int temp;
+    private int selectedGun;
 
     public GameObject right, left;
     RaycastHit hit;
@@ -37,8 +37,8 @@ public class GunSelection : MonoBehaviour {
         gunPoints=new int[]{0,2500};
         IscurrentGunLocked = false;
         Currentindex = 0;
-        // temp is still 0 here, so this always marks gun 0 as unlocked.
-        PlayerPrefs.SetInt("Gun" + temp, 1);
+        // selectedGun is still 0 here, so this always marks gun 0 as unlocked.
+        PlayerPrefs.SetInt("Gun" + selectedGun, 1);
     }
 	
 	// Update is called once per frame
@@ -70,7 +70,7 @@ public class GunSelection : MonoBehaviour {
                         Guns[Currentindex].SetActive(false);
                         Currentindex--;
                         Guns[Currentindex].SetActive(true);
-                        temp = Currentindex;
+                        selectedGun = Currentindex;
                     }
             }
             if (hit.collider.gameObject == right)
@@ -81,10 +81,10 @@ public class GunSelection : MonoBehaviour {
                     Guns[Currentindex].SetActive(false);
                     Currentindex++;
                     Guns[Currentindex].SetActive(true);
-                    // Always true after the increment, so temp follows the shown gun.
+                    // Always true after the increment, so selectedGun follows the shown gun.
                     if (Currentindex > 0)
                     {
-                        temp = Currentindex;
+                        selectedGun = Currentindex;
                     }
                 }
             }
@@ -99,8 +99,8 @@ public class GunSelection : MonoBehaviour {
             if (hit.collider.gameObject == buyButton)
             {
 
-                CheckLocked(temp);
-                Debug.Log(temp);
+                CheckLocked(selectedGun);
+                Debug.Log(selectedGun);
             }
             if (hit.collider.gameObject == backButton)
             {
@@ -109,7 +109,7 @@ public class GunSelection : MonoBehaviour {
             
         }
         // Rechecked every frame from PlayerPrefs, so a purchase takes effect on the next Update.
-        if (PlayerPrefs.GetInt("Gun" + temp) == 1)
+        if (PlayerPrefs.GetInt("Gun" + selectedGun) == 1)
         {
             Locked.SetActive(false);
             IscurrentGunLocked = false;
@@ -127,8 +127,8 @@ public class GunSelection : MonoBehaviour {
         {
             Debug.Log("here");
             IscurrentGunLocked = false;
-            // Writes the key for temp, which equals current at the only call site.
-            PlayerPrefs.SetInt("Gun" + temp, 1);
+            // Writes the key for selectedGun, which equals current at the only call site.
+            PlayerPrefs.SetInt("Gun" + selectedGun, 1);
         }
         else
         {
